@@ -70,6 +70,8 @@ namespace FoldersSize
 				int radius = value ? 10 : 0;
 				( stackPath.Effect as BlurEffect ).Radius = 
 				( controlPanel.Effect as BlurEffect ).Radius = radius;
+				// Set through the AnimScan field, so that its animation runs only while it shows.
+				animScan.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
 				}
 			}
 
@@ -253,28 +255,49 @@ namespace FoldersSize
 
 		void LengthAuto( object sender, RoutedEventArgs e )
 			{
-			// The static format string is read when sizes are rendered; InvalidateVisual asks the
-			// window to redraw with it.
+			// The static format string is read by LengthString; RefreshLength makes the rows
+			// already shown read it again.
 			ScanerItemString.FileSizeFormat = "{0}";
-			this.InvalidateVisual();
+			RefreshLength();
+			}
+
+		/// <summary>
+		/// A binding to a plain property is not read again by itself: setting the DataContext
+		/// anew makes the totals row and every tree row bind LengthString again.
+		/// </summary>
+		void RefreshLength()
+			{
+			RebindDataContext( stStatusAdvanced );
+			foreach( TreeViewItem tvi in trFiles.Items )
+				RebindDataContext( tvi );
+			}
+
+		static void RebindDataContext( FrameworkElement Element )
+			{
+			var context = Element.DataContext;
+			Element.DataContext = null;
+			Element.DataContext = context;
+			if( Element is TreeViewItem )
+				foreach( TreeViewItem tvi in ( Element as TreeViewItem ).Items )
+					RebindDataContext( tvi );
 			}
 
 		void LengthKb( object sender, RoutedEventArgs e )
 			{
 			ScanerItemString.FileSizeFormat = "{0:kB}";
-			this.InvalidateVisual();
+			RefreshLength();
 			}
 
 		void LengthMb( object sender, RoutedEventArgs e )
 			{
 			ScanerItemString.FileSizeFormat = "{0:MB}";
-			this.InvalidateVisual();
+			RefreshLength();
 			}
 
 		void LengthGb( object sender, RoutedEventArgs e )
 			{
 			ScanerItemString.FileSizeFormat = "{0:GB}";
-			this.InvalidateVisual();
+			RefreshLength();
 			}
 
 		void ProgressTotal( object sender, RoutedEventArgs e )

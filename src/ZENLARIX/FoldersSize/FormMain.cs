@@ -353,13 +353,15 @@ namespace ZENLARIX.FoldersSize
 		{
 			if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
 			{
-				cbStartPath.Text = folderBrowserDialog1.SelectedPath;
-
 				if (!cbStartPath.Items.Contains(folderBrowserDialog1.SelectedPath))
 					cbStartPath.Items.Add(folderBrowserDialog1.SelectedPath);
 
+				// The oldest folder goes first, so the one just chosen stays in the list.
 				if (cbStartPath.Items.Count > Settings.Default.iMaxStoredPath)
-					cbStartPath.Items.RemoveAt(cbStartPath.Items.Count - 1);
+					cbStartPath.Items.RemoveAt(0);
+
+				// Set last: under Mono, removing the item that was selected clears the text.
+				cbStartPath.Text = folderBrowserDialog1.SelectedPath;
 			}
 		}
 

@@ -16,6 +16,11 @@ namespace ZENLARIX.FoldersSize.Scaner
         public event ProgressChangedEventHandler ProgressChanged;
         public event RunWorkerCompletedEventHandler RunWorkerCompleted;
 
+        /// <summary>
+        /// The tree of the last ScanAsync, partial after a cancel; null when the scan failed.
+        /// </summary>
+        public ScannerItem Root { get; private set; }
+
         public ScannerItem Scan(string Path)
         {
             // Progress totals are computed only after the whole tree exists, so the root Length
@@ -105,7 +110,7 @@ namespace ZENLARIX.FoldersSize.Scaner
 
         void bwScan_DoWork(object sender, DoWorkEventArgs e)
         {
-            e.Result = Scan(e.Argument as string);
+            e.Result = Root = Scan(e.Argument as string);
         }
 
         void bwScan_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -119,7 +124,7 @@ namespace ZENLARIX.FoldersSize.Scaner
         void bwScan_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (RunWorkerCompleted != null)
-                RunWorkerCompleted(sender, new RunWorkerCompletedEventArgs(e.Result, e.Error, _cancelled));
+                RunWorkerCompleted(sender, new RunWorkerCompletedEventArgs(e.Error == null ? e.Result : null, e.Error, _cancelled));
         }
     }
 }
