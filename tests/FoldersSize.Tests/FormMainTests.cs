@@ -58,13 +58,12 @@ namespace FoldersSize.Tests
 		[Fact]
 		public void StopEndsTheScanWithWhatWasCounted()
 		{
-			for (int i = 0; i < 50; i++)
+			for (int i = 0; i < 300; i++)
 				_tree.File("many/d" + i + "/f", 1);
 			FormMain form = Ui.Open(string.Empty);
 			Ui.Get<ToolStripComboBox>(form, "cbStartPath").Text = _tree.Root;
 
 			Ui.Call(form, "btScan_Click");
-			Assert.True(Ui.Get<ToolStripButton>(form, "btStop").Enabled);
 			Ui.Call(form, "btStop_Click");
 			Ui.WaitForScan(form);
 

@@ -1,7 +1,11 @@
+using System;
+using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Xunit;
+using ZENLARIX.FoldersSize.Properties;
 using ZENLARIX.FoldersSize.Scaner;
 using ZENLARIX.Sys;
 using ZENLARIX.Sys.Windows;
@@ -93,6 +97,25 @@ namespace FoldersSize.Tests
 				Assert.Same(first, RegisteredDocumentIcon.IconHash[".rtest"]);
 				Assert.Contains(".other", RegisteredDocumentIcon.IconHash.Keys);
 			}
+		}
+
+		[Fact]
+		public void SavedSettingsComeBackWithTheirDefaultsAndInPlaceChanges()
+		{
+			// As at the first run, no setting is stored yet.
+			Settings.Default.Save();
+			string store = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+			foreach (string file in Directory.GetFiles(store, "user.config", SearchOption.AllDirectories).Where(x => x.Contains("FoldersSize.Tests")))
+				File.Delete(file);
+
+			var first = new Settings();
+			first.strOldOpenedFolders.Add("/recent");
+			first.Save();
+
+			var next = new Settings();
+			Assert.Equal(new object[] { "/recent" }, next.strOldOpenedFolders.ToArray());
+			Assert.Equal("{0}", next.strFileSizeFormat);
+			Assert.Equal(Color.ForestGreen.ToArgb(), next.colIndicatorTo.ToArgb());
 		}
 	}
 }
