@@ -23,11 +23,7 @@ namespace FoldersSize.Tests
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			Settings.Default.strFileSizeFormat = "{0}";
 			Settings.Default.bShowIconsFromExplorer = false;
-			// 1000 bytes: big (600, with inner 500) 60 %, a.txt 30 %, b.dat 10 %.
-			_tree.File("big/inner/f1.bin", 500);
-			_tree.File("big/f2.bin", 100);
-			_tree.File("a.txt", 300);
-			_tree.File("b.dat", 100);
+			_tree.AddSample();
 		}
 
 		public void Dispose()

@@ -29,6 +29,18 @@ namespace FoldersSize.Tests
 			return path;
 		}
 
+		/// <summary>
+		/// 1000 bytes: big (600, with inner 500) 60 %, a.txt 30 %, b.dat 10 %.
+		/// </summary>
+		public TempTree AddSample()
+		{
+			File("big/inner/f1.bin", 500);
+			File("big/f2.bin", 100);
+			File("a.txt", 300);
+			File("b.dat", 100);
+			return this;
+		}
+
 		public void Dispose()
 		{
 			if (Directory.Exists(Root))

@@ -26,13 +26,8 @@ namespace FoldersSize.Tests
 		[Fact]
 		public void ScannerTotalsANestedTreeLargestFirstWithSharesOfParentAndTotal()
 		{
-			using (var tree = new TempTree())
+			using (var tree = new TempTree().AddSample())
 			{
-				tree.File("big/inner/f1.bin", 500);
-				tree.File("big/f2.bin", 100);
-				tree.File("a.txt", 300);
-				tree.File("b.dat", 100);
-
 				ScannerItem root = new Scanner().Scan(tree.Root);
 
 				Assert.Equal(1000, root.Length);
