@@ -45,8 +45,8 @@ namespace FoldersSize
 
 		MainWindow( ScannerItem Root ) : this()
 			{
-			SetData( false, Root );
 			tbPath.Text = Root.FullName;
+			SetData( false, Root );
 			}
 		#endregion
 
@@ -126,17 +126,24 @@ namespace FoldersSize
 		private void scaner_RunWorkerCompleted( object sender, RunWorkerCompletedEventArgs e )
 			{
 			// The result is cloned before display; on cancel there is no result and null is
-			// passed.
-			SetData( e.Cancelled, e.Cancelled ? null : ( e.Result as ScannerItem ).Clone() );
+			// passed. A failed scan has no result either: it ends as a cancel does, with its error
+			// in the status.
+			if( e.Error != null )
+				{
+				SetData( true, null );
+				tbStatus.Text = string.Format( "Scan of [{0}] failed: {1}", tbPath.Text, e.Error.Message );
+				}
+			else
+				SetData( e.Cancelled, e.Cancelled ? null : ( e.Result as ScannerItem ).Clone() );
 			}
 		/// <summary>
 		/// Shared by scan completion and by a window opened on a subtree; on cancel, root and the
-		/// search controls keep their previous node.
+		/// search controls keep their previous node. Saving is enabled while root holds a tree.
 		/// </summary>
 		private void SetData( bool Cancelled, ScannerItem Node )
 			{
 			Scaning = false;
-			Resources["HasData"] = true;
+			Resources["HasData"] = ( Cancelled ? root : Node ) != null;
 			if( Cancelled )
 				{
 				tbStatus.Text = string.Format( "Scan canceled.", tbPath.Text );
@@ -376,9 +383,11 @@ namespace FoldersSize
 			{
 			var pos = Mouse.GetPosition( trFiles );
 			var element = trFiles.InputHitTest( pos );
+			// The hit is the innermost element, such as the name's TextBlock: its nearest tree
+			// item is the one opened.
 			this
-				.With( x => element )
-				.With( x => x as TreeViewItem )
+				.With( x => element as DependencyObject )
+				.With( x => ItemsControl.ContainerFromElement( null, x ) as TreeViewItem )
 				.Do( x => SelectedItemStartProcess( x ) );
 			}
 		#endregion

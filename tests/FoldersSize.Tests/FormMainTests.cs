@@ -56,8 +56,8 @@ namespace FoldersSize.Tests
 		{
 			for (int i = 0; i < 300; i++)
 				_tree.File("many/d" + i + "/f", 1);
-			FormMain form = Ui.Open(string.Empty);
-			Ui.Get<ToolStripComboBox>(form, "cbStartPath").Text = _tree.Root;
+			FormMain form = Ui.Open(_tree.Root);
+			Ui.Tree(form).SelectedNode = Ui.Tree(form).Nodes[0].Nodes[0];
 
 			Ui.Call(form, "btScan_Click");
 			Ui.Call(form, "btStop_Click");
@@ -66,18 +66,23 @@ namespace FoldersSize.Tests
 			Assert.Matches(@"^Canceled\. Find: folders \(\d+\), files \(\d+\)$", Ui.Status(form));
 			Assert.Empty(Ui.Tree(form).Nodes);
 			Assert.False(Ui.Get<ToolStripButton>(form, "btStop").Enabled);
+			// The tree is gone, so there is no folder to go up to.
+			Assert.False(Ui.Get<ToolStripButton>(form, "btFolderUp").Enabled);
 		}
 
 		[Fact]
-		public void ScanOfAMissingFolderEndsAndGivesTheButtonsBack()
+		public void ScanOfAMissingFolderShowsTheErrorAndGivesTheButtonsBack()
 		{
+			string missing = Path.Combine(_tree.Root, "missing");
 			FormMain form = Ui.Open(string.Empty);
-			Ui.Get<ToolStripComboBox>(form, "cbStartPath").Text = Path.Combine(_tree.Root, "missing");
+			Ui.Get<ToolStripComboBox>(form, "cbStartPath").Text = missing;
 
 			Ui.Call(form, "btScan_Click");
 			Ui.WaitForScan(form);
 
-			Assert.Equal("Complete. Find: folders (0), files (0)", Ui.Status(form));
+			Assert.StartsWith("Error. ", Ui.Status(form));
+			Assert.Contains(missing, Ui.Status(form));
+			Assert.Empty(Ui.Tree(form).Nodes);
 			Assert.True(Ui.Get<ToolStripButton>(form, "btOpen").Enabled);
 			Assert.False(Ui.Get<ToolStripButton>(form, "btStop").Enabled);
 		}

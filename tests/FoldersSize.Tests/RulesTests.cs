@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -41,6 +42,30 @@ namespace FoldersSize.Tests
 				Assert.Equal(500.0 / 600 * 100, inner.Progress, 6);
 				Assert.Equal(50, inner.ProgressTotal, 6);
 				Assert.Equal(1, inner.FilesCount);
+			}
+		}
+
+		[Fact]
+		public void ScannerUsedAgainAfterAStopReportsTheNextScanComplete()
+		{
+			using (var tree = new TempTree().AddSample())
+			{
+				for (int i = 0; i < 300; i++)
+					tree.File("many/d" + i + "/f", 1);
+				var scanner = new Scanner();
+				RunWorkerCompletedEventArgs completed = null;
+				scanner.RunWorkerCompleted += (s, e) => completed = e;
+
+				scanner.ScanAsync(tree.Root);
+				scanner.CancelAsync();
+				Ui.Pump(() => completed != null);
+				Assert.True(completed.Cancelled);
+
+				completed = null;
+				scanner.ScanAsync(tree.Root);
+				Ui.Pump(() => completed != null);
+				Assert.False(completed.Cancelled);
+				Assert.Equal(1300, ((ScannerItem)completed.Result).Length);
 			}
 		}
 

@@ -87,9 +87,13 @@ namespace ZENLARIX.FoldersSize
 		private void driveScan1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			string str = string.Format(" Find: folders ({0}), files ({1})", driveScan1.DirInfo.FoldersCount, driveScan1.DirInfo.FilesCount);
-			// The tree is filled only when the scan finished. A cancelled scan leaves the tree
-			// empty, since btScan_Click cleared it.
-			if (e.Cancelled)
+			// The tree is filled only when the scan finished. A failed or cancelled scan leaves the
+			// tree empty, since btScan_Click cleared it.
+			if (e.Error != null)
+			{
+				tssScanStatus.Text = "Error. " + e.Error.Message;
+			}
+			else if (e.Cancelled)
 			{				
 				tssScanStatus.Text = "Canceled." + str;
 			}
@@ -181,9 +185,9 @@ namespace ZENLARIX.FoldersSize
 
 			foreach (var item in list)
 			{
-				// Share of the parent's total as a percentage, e.g. 250 of 1000 bytes gives 25.
-				// The bold pass and the bar drawing both depend on this value.
-				double progress = (double)item.Lenght / (double)dirInfo.TotalLenght * (double)100;
+				// Share of the parent's total as a percentage, e.g. 250 of 1000 bytes gives 25; 0 in
+				// an empty folder. The bold pass and the bar drawing both depend on this value.
+				double progress = dirInfo.TotalLenght == 0 ? 0 : (double)item.Lenght / (double)dirInfo.TotalLenght * (double)100;
 				item.Progress = progress;
 
 				string imageKey;
@@ -295,6 +299,8 @@ namespace ZENLARIX.FoldersSize
 			foldersList.Items.Clear();
 
 			tssTotalLenth.Text = tssFiles.Text = tssFolders.Text = "";
+			// No node is left to go up from.
+			btFolderUp.Enabled = false;
 
 			SetButtons(true);
 
@@ -321,8 +327,8 @@ namespace ZENLARIX.FoldersSize
 				// outline. A share of 25 in a 93 px column gives a 23 px bar.
 				if (rc.Width > 0 && rc.Height > 0)
 				{
-					var brush = new LinearGradientBrush(rc, ZENLARIX.FoldersSize.Properties.Settings.Default.colIndicatorFrom, ZENLARIX.FoldersSize.Properties.Settings.Default.colIndicatorTo, LinearGradientMode.Horizontal);
-					e.Graphics.FillRectangle(brush, rc);
+					using (var brush = new LinearGradientBrush(rc, ZENLARIX.FoldersSize.Properties.Settings.Default.colIndicatorFrom, ZENLARIX.FoldersSize.Properties.Settings.Default.colIndicatorTo, LinearGradientMode.Horizontal))
+						e.Graphics.FillRectangle(brush, rc);
 				}
 
 				e.Graphics.DrawRectangle(Pens.DarkGray, rc);
@@ -464,7 +470,8 @@ namespace ZENLARIX.FoldersSize
 
 		private void btAbout_Click(object sender, EventArgs e)
 		{
-			new AboutBox().ShowDialog();
+			using (var aboutBox = new AboutBox())
+				aboutBox.ShowDialog();
 		}
 
 		private void btFolderUp_Click(object sender, EventArgs e)
@@ -477,7 +484,8 @@ namespace ZENLARIX.FoldersSize
 
 		private void tbProperties_Click(object sender, EventArgs e)
 		{
-			new FormProperties().ShowDialog();
+			using (var formProperties = new FormProperties())
+				formProperties.ShowDialog();
 			FillFolderList(foldersTree.SelectedNode);
 		}
 

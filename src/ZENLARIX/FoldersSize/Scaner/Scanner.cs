@@ -93,6 +93,8 @@ namespace ZENLARIX.FoldersSize.Scaner
 
         public void ScanAsync(string Path)
         {
+            _cancelled = false;
+            Root = null;
             bwScan = new System.ComponentModel.BackgroundWorker();
             bwScan.WorkerReportsProgress = true;
             bwScan.WorkerSupportsCancellation = true;
@@ -123,6 +125,8 @@ namespace ZENLARIX.FoldersSize.Scaner
 
         void bwScan_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A later synchronous Scan must not report to, or stop on, this finished worker.
+            bwScan = null;
             if (RunWorkerCompleted != null)
                 RunWorkerCompleted(sender, new RunWorkerCompletedEventArgs(e.Error == null ? e.Result : null, e.Error, _cancelled));
         }
