@@ -26,7 +26,7 @@ namespace ZENLARIX.FoldersSize.Scaner
             // Progress totals are computed only after the whole tree exists, so the root Length
             // serves as the denominator.
             ScannerItem o = ScanDirectory(new ScannerItem(Path, Path));
-            o.CalcPprogressTotal(o.Length);
+            o.CalcProgressTotal(o.Length);
             return o;
         }
 
@@ -76,7 +76,7 @@ namespace ZENLARIX.FoldersSize.Scaner
                 Directory.FoldersCount += dirs.Length;
                 // When access is denied, these steps are skipped, and the folder keeps whatever
                 // children and totals were added before the failure.
-                Directory.CalcPprogress();
+                Directory.CalcProgress();
                 Directory.SortChilds();
             }
             catch (UnauthorizedAccessException)

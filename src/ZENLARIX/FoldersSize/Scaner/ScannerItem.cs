@@ -15,7 +15,7 @@ namespace ZENLARIX.FoldersSize.Scaner
 		int foldersCount;
 		int filesCount;
 		Double progress;
-		Double popularity;
+		Double progressTotal;
 		#endregion
 
 		#region Properties
@@ -30,7 +30,7 @@ namespace ZENLARIX.FoldersSize.Scaner
 		public Int32 FoldersCount { get { return foldersCount; } set { foldersCount = value; } }
 		public Int32 FilesCount { get { return filesCount; } set { filesCount = value; } }
 		public Double Progress { get { return progress; } protected set { progress = value; } }
-		public Double ProgressTotal { get { return popularity; } protected set { popularity = value; } }
+		public Double ProgressTotal { get { return progressTotal; } protected set { progressTotal = value; } }
 		#endregion
 
 		#region Initializations
@@ -69,20 +69,20 @@ namespace ZENLARIX.FoldersSize.Scaner
 		/// Share of this item, one level down only: a child of 250 in a parent of 1000 gets 25. A
 		/// zero parent length gives NaN or infinity.
 		/// </summary>
-		internal void CalcPprogress()
+		internal void CalcProgress()
 			{
-			Childs.ForEach( x => x.Progress = (Double)x.Length / (Double)this.Length * 100 );
+			Childs.ForEach( x => x.Progress = (Double)x.Length / this.Length * 100 );
 			}
 
 		/// <summary>
 		/// Recurses through the whole subtree, each item measured against the same total.
 		/// </summary>
-		internal void CalcPprogressTotal( Int64 TotalLength )
+		internal void CalcProgressTotal( Int64 TotalLength )
 			{
 			Childs.ForEach( x =>
 				{
-				x.ProgressTotal = (Double)x.Length / (Double)TotalLength * 100;
-				x.CalcPprogressTotal( TotalLength );
+				x.ProgressTotal = (Double)x.Length / TotalLength * 100;
+				x.CalcProgressTotal( TotalLength );
 				} );
 			}
 		#endregion
