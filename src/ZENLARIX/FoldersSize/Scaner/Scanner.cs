@@ -86,7 +86,6 @@ namespace ZENLARIX.FoldersSize.Scaner
             {
                 throw ex;
             }
-            finally { }
 
             return Directory;
         }
