@@ -187,7 +187,7 @@ namespace ZENLARIX.FoldersSize
 			{
 				// Share of the parent's total as a percentage, e.g. 250 of 1000 bytes gives 25; 0 in
 				// an empty folder. The bold pass and the bar drawing both depend on this value.
-				double progress = dirInfo.TotalLenght == 0 ? 0 : (double)item.Lenght / (double)dirInfo.TotalLenght * (double)100;
+				double progress = dirInfo.TotalLenght == 0 ? 0 : (double)item.Lenght / dirInfo.TotalLenght * 100;
 				item.Progress = progress;
 
 				string imageKey;
@@ -309,13 +309,13 @@ namespace ZENLARIX.FoldersSize
 
 		private void folderList_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
 		{
-			if (e.ColumnIndex != 2)
+			if (e.ColumnIndex != colSizeProg.Index)
 			{
 				e.DrawDefault = true;
 				return;
 			}
 
-			string text = e.Item.SubItems[2].Text;
+			string text = e.Item.SubItems[colSizeProg.Index].Text;
 			double d;
 
 			if (double.TryParse(text, out d))
