@@ -90,7 +90,6 @@ namespace FoldersSize
 			// A new scan is ignored while one is running.
 			if( Scaning == false )
 				{
-				scaner = new Scanner();
 				trFiles.Items.Clear();
 				scaner = new Scanner();
 				scaner.ProgressChanged += scaner_ProgressChanged;
